@@ -9,7 +9,7 @@ using Xunit;
 /// Runs the program as Main does, on a thread of its own. Its state is static, so the tests that
 /// start it stay in this one class and never run at once.
 /// </summary>
-public class ProgramTests
+public class ProgramTests : IDisposable
 {
     private readonly Thread program = new Thread(_SmallBasicProgram._Main) { IsBackground = true };
     private Form window;
@@ -51,23 +51,39 @@ public class ProgramTests
         Close();
     }
 
+    /// <summary>Starts the program and waits until it is in its message loop, its setup done.</summary>
     private void Start()
     {
         program.Start();
-        while (Application.OpenForms.Count == 0)
+        do
         {
             Thread.Sleep(50);
+            window = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
         }
-        window = Application.OpenForms[0];
+        while (window == null || !Run(() => Application.MessageLoop));
     }
 
     private void Close()
     {
-        Run(() => { window.Close(); return 0; });
+        Dispose();
         Assert.True(program.Join(10000));
     }
 
-    private T Run<T>(Func<T> action) => (T)window.Invoke(action);
+    public void Dispose()
+    {
+        if (window != null && !window.IsDisposed)
+        {
+            Run(() => { window.Close(); return 0; });
+        }
+    }
+
+    /// <summary>Runs the action on the program's thread, failing where the program hangs.</summary>
+    private T Run<T>(Func<T> action)
+    {
+        var call = window.BeginInvoke(action);
+        Assert.True(call.AsyncWaitHandle.WaitOne(10000));
+        return (T)window.EndInvoke(call);
+    }
 
     private void Click(string left, string right, string step) => Run(() =>
     {
@@ -79,6 +95,7 @@ public class ProgramTests
         return 0;
     });
 
-    /// <summary>The texts drawn in one column of the table's rows, from the top down.</summary>
-    private static string[] Column(float x) => GraphicsWindow.Drawn.Where(text => text.X == x && text.Y > 25).OrderBy(text => text.Y).Select(text => text.Text).ToArray();
+    /// <summary>The texts drawn in one column of the table's rows, from the top down, one line a row.</summary>
+    private static string[] Column(float x) => GraphicsWindow.Drawn.Where(text => text.X == x && text.Y > 25)
+        .GroupBy(text => text.Y).OrderBy(row => row.Key).Select(row => string.Join(" ", row.Select(text => text.Text))).ToArray();
 }
