@@ -75,7 +75,7 @@ namespace Microsoft.SmallBasic.Library
 
         public static Primitive AddButton(Primitive caption, Primitive left, Primitive top)
         {
-            var button = (Button)Add(new Button { Text = caption.ToString() }, "Button", left, top);
+            var button = Add(new Button { Text = caption.ToString() }, "Button", left, top);
             button.Click += (sender, e) => ButtonClicked?.Invoke();
             return button.Name;
         }
