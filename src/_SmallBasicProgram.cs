@@ -72,7 +72,7 @@ internal sealed class _SmallBasicProgram
             // Loop test depends on the sign of the step: a negative step runs while x stays at or
             // above b, a zero or positive step while x stays at or below b. Both bounds are
             // inclusive, so a=1, b=2, c=0.5 gives rows for 1, 1.5 and 2. A zero step never moves
-            // x, so the loop never ends when a <= b.
+            // x, so it draws the row for a once and stops below.
             if (((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((с < ((Microsoft.SmallBasic.Library.Primitive)0d))) && !(Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((temp_InlineExpressionPart0 >= temp_InlineExpressionPart1)))) || (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((с >= ((Microsoft.SmallBasic.Library.Primitive)0d))) && !(Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((temp_InlineExpressionPart0 <= temp_InlineExpressionPart1)))))) break;
             // k is never reset, so a second click keeps counting from the previous total and draws
             // the new rows further down instead of over the old ones.
@@ -89,6 +89,7 @@ internal sealed class _SmallBasicProgram
             Microsoft.SmallBasic.Library.GraphicsWindow.DrawBoundText(((Microsoft.SmallBasic.Library.Primitive)290d), (((Microsoft.SmallBasic.Library.Primitive)35d) + (((Microsoft.SmallBasic.Library.Primitive)20d) * k)), ((Microsoft.SmallBasic.Library.Primitive)135d), ((Microsoft.SmallBasic.Library.Primitive)"|"));
             Microsoft.SmallBasic.Library.GraphicsWindow.DrawBoundText(((Microsoft.SmallBasic.Library.Primitive)320d), (((Microsoft.SmallBasic.Library.Primitive)35d) + (((Microsoft.SmallBasic.Library.Primitive)20d) * k)), ((Microsoft.SmallBasic.Library.Primitive)135d), n);
             Microsoft.SmallBasic.Library.GraphicsWindow.DrawBoundText(((Microsoft.SmallBasic.Library.Primitive)350d), (((Microsoft.SmallBasic.Library.Primitive)35d) + (((Microsoft.SmallBasic.Library.Primitive)20d) * k)), ((Microsoft.SmallBasic.Library.Primitive)135d), ((Microsoft.SmallBasic.Library.Primitive)"|"));
+            if (!(Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((с < ((Microsoft.SmallBasic.Library.Primitive)0d))) || Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((с > ((Microsoft.SmallBasic.Library.Primitive)0d))))) break;
             x += с;
         }
     }

@@ -48,6 +48,8 @@ public class ProgramTests : IDisposable
         Assert.Equal(new[] { "2", "1.5", "1" }, Column(255));
         Click("2", "1", "0.5");
         Assert.Equal(3, Column(255).Length);
+        Click("1", "2", "0");
+        Assert.Equal(new[] { "2", "1.5", "1", "1" }, Column(255));
         Close();
     }
 
