@@ -67,13 +67,11 @@ internal sealed class _SmallBasicProgram
         x = a;
         while (true)
         {
-            Microsoft.SmallBasic.Library.Primitive temp_InlineExpressionPart0 = x;
-            Microsoft.SmallBasic.Library.Primitive temp_InlineExpressionPart1 = b;
             // Loop test depends on the sign of the step: a negative step runs while x stays at or
             // above b, a zero or positive step while x stays at or below b. Both bounds are
             // inclusive, so a=1, b=2, c=0.5 gives rows for 1, 1.5 and 2. A zero step never moves
             // x, so it draws the row for a once and stops below.
-            if (((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((с < ((Microsoft.SmallBasic.Library.Primitive)0d))) && !(Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((temp_InlineExpressionPart0 >= temp_InlineExpressionPart1)))) || (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((с >= ((Microsoft.SmallBasic.Library.Primitive)0d))) && !(Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((temp_InlineExpressionPart0 <= temp_InlineExpressionPart1)))))) break;
+            if (((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((с < ((Microsoft.SmallBasic.Library.Primitive)0d))) && !(Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x >= b)))) || (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((с >= ((Microsoft.SmallBasic.Library.Primitive)0d))) && !(Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x <= b)))))) break;
             // k is never reset, so a second click keeps counting from the previous total and draws
             // the new rows further down instead of over the old ones.
             k += ((Microsoft.SmallBasic.Library.Primitive)1d);
