@@ -22,10 +22,10 @@ internal sealed class _SmallBasicProgram
         Microsoft.SmallBasic.Library.GraphicsWindow.DrawText(((Microsoft.SmallBasic.Library.Primitive)10d), ((Microsoft.SmallBasic.Library.Primitive)5d), ((Microsoft.SmallBasic.Library.Primitive)"Левая граница"));
         Microsoft.SmallBasic.Library.GraphicsWindow.DrawText(((Microsoft.SmallBasic.Library.Primitive)10d), ((Microsoft.SmallBasic.Library.Primitive)50d), ((Microsoft.SmallBasic.Library.Primitive)"Правая граница"));
         Microsoft.SmallBasic.Library.GraphicsWindow.DrawText(((Microsoft.SmallBasic.Library.Primitive)10d), ((Microsoft.SmallBasic.Library.Primitive)100d), ((Microsoft.SmallBasic.Library.Primitive)"Шаг"));
-        button_1 = (Microsoft.SmallBasic.Library.Primitive)Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"ок"), ((Microsoft.SmallBasic.Library.Primitive)10d), ((Microsoft.SmallBasic.Library.Primitive)150d));
-        text_1 = (Microsoft.SmallBasic.Library.Primitive)Microsoft.SmallBasic.Library.Controls.AddTextBox(((Microsoft.SmallBasic.Library.Primitive)10d), ((Microsoft.SmallBasic.Library.Primitive)25d));
-        text_2 = (Microsoft.SmallBasic.Library.Primitive)Microsoft.SmallBasic.Library.Controls.AddTextBox(((Microsoft.SmallBasic.Library.Primitive)10d), ((Microsoft.SmallBasic.Library.Primitive)75d));
-        text_3 = (Microsoft.SmallBasic.Library.Primitive)Microsoft.SmallBasic.Library.Controls.AddTextBox(((Microsoft.SmallBasic.Library.Primitive)10d), ((Microsoft.SmallBasic.Library.Primitive)120d));
+        button_1 = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"ок"), ((Microsoft.SmallBasic.Library.Primitive)10d), ((Microsoft.SmallBasic.Library.Primitive)150d));
+        text_1 = Microsoft.SmallBasic.Library.Controls.AddTextBox(((Microsoft.SmallBasic.Library.Primitive)10d), ((Microsoft.SmallBasic.Library.Primitive)25d));
+        text_2 = Microsoft.SmallBasic.Library.Controls.AddTextBox(((Microsoft.SmallBasic.Library.Primitive)10d), ((Microsoft.SmallBasic.Library.Primitive)75d));
+        text_3 = Microsoft.SmallBasic.Library.Controls.AddTextBox(((Microsoft.SmallBasic.Library.Primitive)10d), ((Microsoft.SmallBasic.Library.Primitive)120d));
         Microsoft.SmallBasic.Library.Controls.TextTyped += new Microsoft.SmallBasic.Library.SmallBasicCallback(забратьзначения);
         Microsoft.SmallBasic.Library.Controls.ButtonClicked += new Microsoft.SmallBasic.Library.SmallBasicCallback(щелчокпокнопке);
         // Keeps the program alive while the event handlers registered above do the work.
